@@ -304,7 +304,7 @@ namespace しりとり学習システム
             {
                 allfile = Directory.GetFiles(fpass, "*.*", System.IO.SearchOption.AllDirectories);
             }
-            catch (System.ArgumentException)
+            catch (System.Exception ex) when (ex is System.ArgumentException || ex is System.UnauthorizedAccessException || ex is System.IO.IOException)
             {
                 System.Windows.MessageBox.Show("予期せぬエラーが発生しました", "画像読み込み失敗");
                 return;
@@ -378,7 +378,9 @@ namespace しりとり学習システム
                     // ArgumentOutOfRangeException, which the ArgumentException catch handles.
                     tangofilename[i5] = tangofilename[i5].Substring(2);
                 }
-                catch (System.ArgumentException)
+                // EndInit throws NotSupportedException or FileFormatException for a file that is
+                // not a picture, and UnauthorizedAccessException or IOException for one that can't be read.
+                catch (System.Exception ex) when (ex is System.ArgumentException || ex is System.NotSupportedException || ex is System.IO.FileFormatException || ex is System.UnauthorizedAccessException || ex is System.IO.IOException)
                 {
                     //何かバグやっていたらここでエラー
                     System.Windows.MessageBox.Show("予期せぬエラーが発生しました", "エラー");
