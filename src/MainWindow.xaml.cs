@@ -117,22 +117,22 @@ namespace しりとり学習システム
             // A press hits the Image, but the whole StackPanel is moved so that its Label travels
             // with the picture. Any other element that was hit, including IMG01, is moved on its
             // own.
-            UIElement piyo = dragginUIElement;
+            UIElement movingUIElement = dragginUIElement;
             if (dragginUIElement == IMG02){
-                piyo = Stack02;
+                movingUIElement = Stack02;
             }
             if (dragginUIElement == IMG03) {
-                piyo = Stack03;
+                movingUIElement = Stack03;
             }
             if (dragginUIElement == IMG04) {
-                piyo = Stack04;
+                movingUIElement = Stack04;
             }
             if (dragginUIElement == IMG05) {
-                piyo = Stack05;
+                movingUIElement = Stack05;
             }
 
-            Canvas.SetLeft(piyo, Canvas.GetLeft(piyo) + moveX);
-            Canvas.SetTop(piyo, Canvas.GetTop(piyo) + moveY);
+            Canvas.SetLeft(movingUIElement, Canvas.GetLeft(movingUIElement) + moveX);
+            Canvas.SetTop(movingUIElement, Canvas.GetTop(movingUIElement) + moveY);
 
             // 今回のマウスの座標をこれまでのマウスの座標に記録
             currentMousePoint = point;
@@ -145,67 +145,67 @@ namespace しりとり学習システム
 
             // The same Image-to-StackPanel mapping as in the mouse move handler. Slot checks
             // compare the panel's position, not the image's.
-            UIElement dragginUIElement2 = dragginUIElement;
+            UIElement movingUIElement = dragginUIElement;
             if (dragginUIElement == IMG02)
             {
-                dragginUIElement2 = Stack02;
+                movingUIElement = Stack02;
             }
             if (dragginUIElement == IMG03)
             {
-                dragginUIElement2 = Stack03;
+                movingUIElement = Stack03;
             }
             if (dragginUIElement == IMG04)
             {
-                dragginUIElement2 = Stack04;
+                movingUIElement = Stack04;
             }
             if (dragginUIElement == IMG05)
             {
-                dragginUIElement2 = Stack05;
+                movingUIElement = Stack05;
             }
 
             // Drop handling only takes effect when the card's left edge is at least 128 and its
             // top is above 240, so a card released in the lower half near its start is left where
             // it was dropped. Inside that band the card is first snapped to top 125, the row of
             // the frames.
-            if (dragginUIElement2 != null && Canvas.GetLeft(dragginUIElement2) >= 128 && Canvas.GetTop(dragginUIElement2) < 240)
+            if (movingUIElement != null && Canvas.GetLeft(movingUIElement) >= 128 && Canvas.GetTop(movingUIElement) < 240)
             {
                 
 
 
 //一番目を過ぎた時
-                Canvas.SetTop(dragginUIElement2, 125);
+                Canvas.SetTop(movingUIElement, 125);
 
                 // Each slot accepts only its own card and only after the slot before it is filled:
                 // Stack02 needs left below 384, Stack03 needs 384 to 640 and flg2, Stack04 needs
                 // 640 to 896 and flg3, and Stack05 needs 896 to 1280 and flg4. This enforces the
                 // chain order from left to right.
-                if (Canvas.GetLeft(dragginUIElement2) < 384 && dragginUIElement2 == Stack02)
+                if (Canvas.GetLeft(movingUIElement) < 384 && movingUIElement == Stack02)
                 {
                     sound_play(0);
-                    Canvas.SetLeft(dragginUIElement2, 287);
+                    Canvas.SetLeft(movingUIElement, 287);
                     flg2 = 1;
                     // Disabling the panel keeps a placed card from being dragged out of its slot
                     // again.
                     Stack02.IsEnabled = false;
                 }
-                else if (dragginUIElement2 != null && Canvas.GetLeft(dragginUIElement2) >= 384 && Canvas.GetLeft(dragginUIElement2) < 640 && dragginUIElement2 == Stack03 && flg2 == 1)
+                else if (movingUIElement != null && Canvas.GetLeft(movingUIElement) >= 384 && Canvas.GetLeft(movingUIElement) < 640 && movingUIElement == Stack03 && flg2 == 1)
                 {
                     sound_play(0);
-                    Canvas.SetLeft(dragginUIElement2, 559);
+                    Canvas.SetLeft(movingUIElement, 559);
                     flg3 = 1;
                     Stack03.IsEnabled = false;
                 }
-                else if (dragginUIElement2 != null && Canvas.GetLeft(dragginUIElement2) >= 640 && Canvas.GetLeft(dragginUIElement2) < 896 && dragginUIElement2 == Stack04 && flg3 == 1)
+                else if (movingUIElement != null && Canvas.GetLeft(movingUIElement) >= 640 && Canvas.GetLeft(movingUIElement) < 896 && movingUIElement == Stack04 && flg3 == 1)
                 {
                     sound_play(0);
-                    Canvas.SetLeft(dragginUIElement2, 824);
+                    Canvas.SetLeft(movingUIElement, 824);
                     flg4 = 1;
                     Stack04.IsEnabled = false;
                 }
-                else if (dragginUIElement2 != null && Canvas.GetLeft(dragginUIElement2) >= 896 && Canvas.GetLeft(dragginUIElement2) < 1280 && dragginUIElement2 == Stack05 && flg4 == 1)
+                else if (movingUIElement != null && Canvas.GetLeft(movingUIElement) >= 896 && Canvas.GetLeft(movingUIElement) < 1280 && movingUIElement == Stack05 && flg4 == 1)
                 {
                     sound_play(0);
-                    Canvas.SetLeft(dragginUIElement2, 1102);
+                    Canvas.SetLeft(movingUIElement, 1102);
                     Stack05.IsEnabled = false;
                     return1.IsEnabled = true;
                     maru();
@@ -215,29 +215,29 @@ namespace しりとり学習システム
                     flg5 = 1;
 
                 }
-                else if(dragginUIElement2 == Stack02)
+                else if(movingUIElement == Stack02)
                 {
                     sound_play(1);
-                    Canvas.SetLeft(dragginUIElement2, Stack02left);
-                    Canvas.SetTop(dragginUIElement2, 430);
+                    Canvas.SetLeft(movingUIElement, Stack02left);
+                    Canvas.SetTop(movingUIElement, 430);
                 }
-                else if (dragginUIElement2 == Stack03)
+                else if (movingUIElement == Stack03)
                 {
                     sound_play(1);
-                    Canvas.SetLeft(dragginUIElement2, Stack03left);
-                    Canvas.SetTop(dragginUIElement2, 430);
+                    Canvas.SetLeft(movingUIElement, Stack03left);
+                    Canvas.SetTop(movingUIElement, 430);
                 }
-                else if (dragginUIElement2 == Stack04)
+                else if (movingUIElement == Stack04)
                 {
                     sound_play(1);
-                    Canvas.SetLeft(dragginUIElement2, Stack04left);
-                    Canvas.SetTop(dragginUIElement2, 430);
+                    Canvas.SetLeft(movingUIElement, Stack04left);
+                    Canvas.SetTop(movingUIElement, 430);
                 }
-                else if (dragginUIElement2 == Stack05)
+                else if (movingUIElement == Stack05)
                 {
                     sound_play(1);
-                    Canvas.SetLeft(dragginUIElement2, Stack05left);
-                    Canvas.SetTop(dragginUIElement2, 430);
+                    Canvas.SetLeft(movingUIElement, Stack05left);
+                    Canvas.SetTop(movingUIElement, 430);
                 }
             }
   
