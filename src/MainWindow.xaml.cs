@@ -297,7 +297,7 @@ namespace しりとり学習システム
 
             string[] allfile = null;
             System.Windows.Media.Imaging.BitmapImage[] bmp = new System.Windows.Media.Imaging.BitmapImage[5];
-            string[] tmpbmp = new string[5];
+            string[] imagefile = new string[5];
             string[] tangofilename = new string[5];
 
             try
@@ -323,15 +323,15 @@ namespace しりとり学習システム
                     // are searched too.
                     if (allfile[i].EndsWith(".jpg") || allfile[i].EndsWith(".png"))
                     {
-                        // tmpbmp holds exactly 5 entries. A sixth image throws
+                        // imagefile holds exactly 5 entries. A sixth image throws
                         // IndexOutOfRangeException, which the catch below reports as too many
                         // images.
-                        tmpbmp[a++] = allfile[i];
+                        imagefile[a++] = allfile[i];
                     }
                 }
 
-                //tmpbmpが空白ならはじめで
-                if (tmpbmp[0] == null)
+                //imagefileが空白ならはじめで
+                if (imagefile[0] == null)
                 {
                     System.Windows.MessageBox.Show("画像ファイルが見つかりませんでした", "エラー");
                     return;
@@ -360,7 +360,7 @@ namespace しりとり学習システム
                     
                     // A null entry here means fewer than 5 images were found. The method returns
                     // before any picture is replaced, so a partial load never reaches the screen.
-                    if (tmpbmp[i5]==null)
+                    if (imagefile[i5]==null)
                     {
                         //ここで5枚以上確認できてないのもエラー。
 
@@ -368,11 +368,11 @@ namespace しりとり学習システム
                         return;
                     }
 
-                    bmp[i5].UriSource = new Uri(tmpbmp[i5]);
+                    bmp[i5].UriSource = new Uri(imagefile[i5]);
                     bmp[i5].EndInit();
 
                     //取ってきて中身に名前取るだけ
-                    tangofilename[i5] = System.IO.Path.GetFileNameWithoutExtension(tmpbmp[i5]);
+                    tangofilename[i5] = System.IO.Path.GetFileNameWithoutExtension(imagefile[i5]);
                     // The first two characters of the file name are dropped to get the word. For
                     // example, "01りんご" becomes "りんご". A name shorter than 2 characters throws
                     // ArgumentOutOfRangeException, which the ArgumentException catch handles.
@@ -544,7 +544,7 @@ namespace しりとり学習システム
             if (sound_flg == 1)
             {
                 System.Media.SoundPlayer snd;
-                string[] tmp = new string[] {"\\サウンド\\あたり.wav", 
+                string[] soundfile = new string[] {"\\サウンド\\あたり.wav", 
                                              "\\サウンド\\はずれ.wav",
                                              "\\サウンド\\全問正解.wav"};
 
@@ -556,7 +556,7 @@ namespace しりとり学習システム
 
                 // A .wav file in the サウンド folder next to the program is used first. Only when that
                 // file is missing is the embedded resource of the same name played.
-                string path = appPathroot + tmp[sn];
+                string path = appPathroot + soundfile[sn];
 
                 //先にファイルを探す
                 if (System.IO.File.Exists(path))
