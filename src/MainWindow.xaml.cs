@@ -74,7 +74,7 @@ namespace しりとり学習システム
         private void canvas_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             // While flg5 is 0, a press starts a drag. Once the chain is complete, any press calls
-            // ramdom_set and starts a new round with the same pictures.
+            // random_set and starts a new round with the same pictures.
             if (flg5 == 0)
             {
                 // キャンバス自身を選択した場合（＝UIElementではない場合）
@@ -96,7 +96,7 @@ namespace しりとり学習システム
             else
             {
                 //ここで配置をリセットすること!
-                ramdom_set();
+                random_set();
             }
         }
 
@@ -293,7 +293,7 @@ namespace しりとり学習システム
 
         public void readimage(string fpass) {
             // The board is reset before loading, so a new folder always starts unsolved.
-            ramdom_set();
+            random_set();
 
             string[] allfile = null;
             System.Windows.Media.Imaging.BitmapImage[] bmp = new System.Windows.Media.Imaging.BitmapImage[5];
@@ -409,7 +409,7 @@ namespace しりとり学習システム
 
 
         //ここはじめの配置を設定している
-        public void ramdom_set()
+        public void random_set()
         {
             //xaml弄り回さず色々弄るためのとこ
             int[] haici = { 114, 421, 735, 1050 };
@@ -509,7 +509,7 @@ namespace しりとり学習システム
             // nothing.
             if (flg4 == 1)
             {
-               ramdom_set();
+               random_set();
             }
         }
        
