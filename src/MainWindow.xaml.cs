@@ -436,7 +436,6 @@ namespace しりとり学習システム
             
             //回答Oを一度クリアする処理を入れます。
             //置き換えるかどうかOをいったん置き換えてから判断します。
-            Image maruIMG = new Image();
             BitmapImage maruOO = new BitmapImage();
             maruOO.BeginInit();
             // Loading 透明なんだからね.png hides the mark left over from a finished round.
@@ -491,7 +490,6 @@ namespace しりとり学習システム
         //明示的にC言語っぽくトゥギャザーしてるのだ
         private void maru() 
         {
-            Image maruIMG = new Image();
             BitmapImage maruOO = new BitmapImage();
             maruOO.BeginInit();
             maruOO.UriSource = new Uri("mark_maru.png", UriKind.Relative); // ""には、元画像か画像格納ファイル名、meメモしたところ
